@@ -38,6 +38,7 @@ namespace COM
             response.Clear();
             response.ContentType = "application/vnd.ms-excel";
             response.ContentEncoding = Encoding.UTF8;
+            response.Charset = "utf-8";
             response.AddHeader("Content-Disposition", "attachment; filename=" + fileName);
             response.Write(sb.ToString());
             response.End();
