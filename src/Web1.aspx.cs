@@ -122,20 +122,20 @@ namespace Web0316
         {
             get
             {
-                string colName = "Shibox_1M";
+                string colName = "Shibor_1M";
 
                 switch (colName)
                 {
-                    case "Shibox_1M":
+                    case "Shibor_1M":
                         colName = "M1";
                         break;
-                    case "Shibox_3M":
+                    case "Shibor_3M":
                         colName = "M3";
                         break;
-                    case "Shibox_6M":
+                    case "Shibor_6M":
                         colName = "M6";
                         break;
-                    case "Shibox_12M":
+                    case "Shibor_12M":
                         colName = "M12";
                         break;
                 }
