@@ -12,7 +12,7 @@
             <asp:TextBox ID="txtBeginDate" runat="server"></asp:TextBox>
             <asp:TextBox ID="txtEndDate" runat="server"></asp:TextBox>
             <asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" />
-            <asp:Button ID="btnExport" runat="server" Text="导出" OnClick="btnExport_Click1" />
+            <asp:Button ID="btnExport" runat="server" Text="导出" OnClick="btnExport_Click" />
         </div>
         <asp:ListView ID="lstShiborRate" runat="server" DataSourceID="odsShiborRate">
             <LayoutTemplate>

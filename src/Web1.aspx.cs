@@ -154,7 +154,7 @@ namespace Web0316
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        protected void btnExport_Click1(object sender, EventArgs e)
+        protected void btnExport_Click(object sender, EventArgs e)
         {
             GetBll bll = new GetBll();
             // The export uses the stored range, so dates typed but not searched are ignored.
